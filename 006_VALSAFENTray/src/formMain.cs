@@ -117,7 +117,7 @@ namespace VALSAFEN.Tray
         {
           foreach (System.IO.FileInfo snippet in snippets)
           {
-            String name = snippet.Name.Substring(0, snippet.Name.Length - 4);
+            String name = Path.GetFileNameWithoutExtension(snippet.Name);
             TreeNode node = new TreeNode(name);
             node.Tag = snippet.FullName;
             catNode.Nodes.Add(node);
@@ -155,7 +155,7 @@ namespace VALSAFEN.Tray
         List<FileInfo> snippets = GetSnippetsFromCategory(cat);
         foreach (System.IO.FileInfo snippet in snippets)
         {
-          String name = snippet.Name.Substring(0, snippet.Name.Length - 4);
+          String name = Path.GetFileNameWithoutExtension(snippet.Name);
           ToolStripMenuItem snippetItem = new ToolStripMenuItem(name);
           snippetItem.Tag = snippet.FullName;
           snippetItem.Click += new EventHandler(miSnippet_Click);

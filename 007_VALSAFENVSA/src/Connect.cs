@@ -191,7 +191,7 @@ namespace VALSAFEN.VSA
 			Command cmd;
 			object[] options = new object[0];
 			var key = String2Hex(file.FullName);
-			var text = file.Name.Remove(file.Name.Length - 4);
+			var text = Path.GetFileNameWithoutExtension(file.Name);
 			try
 			{
 				cmd = Commands.AddNamedCommand(_addInInstance, key, text, text, true, 1, ref options, (int)vsCommandStatus.vsCommandStatusEnabled);
