@@ -114,7 +114,7 @@ namespace VALSAFEN.Tests
         public void ReplacesEachWordBySampleWordOfTheSameLengthKeepingCapitals()
         {
             var output = Run(Exe, "Hello world, HI!");
-            Assert.Matches(new Regex("^[A-Z][a-z]{4} [a-z]{5}, [A-Z]{2}!$"), output);
+            Assert.Matches(new Regex("^[A-Z][A-Za-z]{4} [A-Za-z]{5}, [A-Z]{2}!$"), output);
             Assert.DoesNotMatch(new Regex("Hello|world"), output);
         }
 

@@ -4,16 +4,16 @@ using System.Linq;
 using System.Windows.Forms;
 using VALSAFEN.Tray;
 using Xunit;
-using static VALSAFEN.Tests.Tray;
+using static VALSAFEN.Tests.MyValsafen;
 
 namespace VALSAFEN.Tests
 {
-    public class TrayTests : IClassFixture<Tray>, IDisposable
+    public class TrayTests : IClassFixture<MyValsafen>, IDisposable
     {
-        readonly Tray tray;
+        readonly MyValsafen tray;
         readonly formMain form;
 
-        public TrayTests(Tray tray)
+        public TrayTests(MyValsafen tray)
         {
             this.tray = tray;
             form = new formMain();

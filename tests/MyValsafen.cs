@@ -10,12 +10,12 @@ using VALSAFEN.Tray;
 namespace VALSAFEN.Tests
 {
     // A "My VALSAFEN" folder with each kind of snippet, and ways into the tray's window.
-    public class Tray : IDisposable
+    public class MyValsafen : IDisposable
     {
         public readonly string Folder = Path.Combine(Path.GetTempPath(), "valsafen-" + Guid.NewGuid().ToString("N"), "My VALSAFEN");
         readonly HttpListener listener = new HttpListener();
 
-        public Tray()
+        public MyValsafen()
         {
             Directory.CreateDirectory(Path.Combine(Folder, "Code"));
             Snippets.Copy(Snippets.Exe("001_ROT13", "ROT13"), null, Path.Combine(Folder, "Text"));
