@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -27,7 +28,10 @@ namespace VALSAFEN.Tests
             Write("Text/Chain.smx", "Text\\ROT13.valsafen\nCode\\Upper.scs");
 
             // The .swb snippet's source comes from a server on this machine.
-            var port = new Random().Next(20000, 40000);
+            var free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            var port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
             listener.Start();
             new Thread(() =>
@@ -82,23 +86,25 @@ namespace VALSAFEN.Tests
             return menu;
         }
 
-        // Runs act from the UI loop once a modal dialog that the test opens next is up.
-        public static void Later(Action act)
+        // Runs act from the UI loop once a shown form passes the test, as when a modal dialog is up.
+        public static void When(Func<Form, bool> test, Action<Form> act)
         {
-            var timer = new System.Windows.Forms.Timer { Interval = 400 };
-            timer.Tick += (s, e) => { timer.Dispose(); act(); };
+            var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                var form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && test(f));
+                if (form == null)
+                    return;
+                timer.Dispose();
+                act(form);
+            };
             timer.Start();
-        }
-
-        public static T Open<T>() where T : Form
-        {
-            return Application.OpenForms.OfType<T>().Last();
         }
 
         // Answers the file dialog with the given file.
         public static void Choose(FileDialog dialog, string file)
         {
-            Later(() =>
+            When(f => f == Get<Form>(dialog, "form"), f =>
             {
                 Get<ComboBox>(dialog, "fileNameComboBox").Text = file;
                 Get<Button>(dialog, "openSaveButton").PerformClick();
@@ -109,11 +115,10 @@ namespace VALSAFEN.Tests
         public static Func<string> MessageBoxText()
         {
             string text = null;
-            Later(() =>
+            When(f => f.GetType().Name == "MessageBoxForm", f =>
             {
-                var box = Application.OpenForms.Cast<Form>().Last(f => f.GetType().Name == "MessageBoxForm");
-                text = Get<string>(box, "msgbox_text");
-                box.Close();
+                text = Get<string>(f, "msgbox_text");
+                f.Close();
             });
             return () => text;
         }
@@ -121,11 +126,10 @@ namespace VALSAFEN.Tests
         // Types text into the formScreenInput that comes up and presses OK.
         public static void Type(string text)
         {
-            Later(() =>
+            When(f => f is formScreenInput, f =>
             {
-                var input = Open<formScreenInput>();
-                Get<TextBox>(input, "txtInput").Text = text;
-                input.DialogResult = DialogResult.OK;
+                Get<TextBox>(f, "txtInput").Text = text;
+                f.DialogResult = DialogResult.OK;
             });
         }
     }

@@ -10,12 +10,12 @@ namespace VALSAFEN.Tests
 {
     public class TrayTests : IClassFixture<MyValsafen>, IDisposable
     {
-        readonly MyValsafen tray;
+        readonly MyValsafen folder;
         readonly formMain form;
 
-        public TrayTests(MyValsafen tray)
+        public TrayTests(MyValsafen folder)
         {
-            this.tray = tray;
+            this.folder = folder;
             form = new formMain();
             form.Show();
         }
@@ -93,7 +93,7 @@ namespace VALSAFEN.Tests
             Select(Snippet("Text", "ROT13"));
             var value = Get<TreeView>(form, "tvSnippetConfig").Nodes[0].Nodes[0];
             Call(form, "tvSnippetConfig_AfterLabelEdit", null, new NodeLabelEditEventArgs(value, "7"));
-            var config = Path.Combine(tray.Folder, "Text", "ROT13.valsafen.config");
+            var config = Path.Combine(folder.Folder, "Text", "ROT13.valsafen.config");
             Assert.Contains("<add key=\"Shift\" value=\"7\"/>", File.ReadAllText(config));
             File.WriteAllText(config, File.ReadAllText(config).Replace("value=\"7\"", "value=\"13\""));
         }
@@ -111,25 +111,25 @@ namespace VALSAFEN.Tests
         [Fact]
         public void RunsEachKindOfSnippet()
         {
-            Assert.Equal("Uryyb", formMain.ExecuteSnippet(Path.Combine(tray.Folder, "Text", "ROT13.valsafen"), "Hello"));
-            Assert.Equal("HELLO", formMain.ExecuteSnippet(Path.Combine(tray.Folder, "Code", "Upper.scs"), "Hello"));
-            Assert.Equal("olleH", formMain.ExecuteSnippet(Path.Combine(tray.Folder, "Code", "Reverse.svb"), "Hello"));
-            Assert.Equal("[Hello]", formMain.ExecuteSnippet(Path.Combine(tray.Folder, "Code", "Web.swb"), "Hello"));
-            Assert.Equal("URYYB", formMain.ExecuteSnippet(Path.Combine(tray.Folder, "Text", "Chain.smx"), "Hello"));
+            Assert.Equal("Uryyb", formMain.ExecuteSnippet(Path.Combine(folder.Folder, "Text", "ROT13.valsafen"), "Hello"));
+            Assert.Equal("HELLO", formMain.ExecuteSnippet(Path.Combine(folder.Folder, "Code", "Upper.scs"), "Hello"));
+            Assert.Equal("olleH", formMain.ExecuteSnippet(Path.Combine(folder.Folder, "Code", "Reverse.svb"), "Hello"));
+            Assert.Equal("[Hello]", formMain.ExecuteSnippet(Path.Combine(folder.Folder, "Code", "Web.swb"), "Hello"));
+            Assert.Equal("URYYB", formMain.ExecuteSnippet(Path.Combine(folder.Folder, "Text", "Chain.smx"), "Hello"));
         }
 
         [Fact]
         public void ReportsAnEmptySnippetAndTheCompilersMessages()
         {
-            Assert.Equal("No code found in the snippet.", formMain.ExecuteSnippet(tray.Write("Empty.scs", ""), "x"));
-            Assert.Contains("error CS", formMain.ExecuteSnippet(tray.Write("Bad.scs", "class B {"), "x"));
-            Assert.Contains("error BC", formMain.ExecuteSnippet(tray.Write("Bad.svb", "Module B"), "x"));
+            Assert.Equal("No code found in the snippet.", formMain.ExecuteSnippet(folder.Write("Empty.scs", ""), "x"));
+            Assert.Contains("error CS", formMain.ExecuteSnippet(folder.Write("Bad.scs", "class B {"), "x"));
+            Assert.Contains("error BC", formMain.ExecuteSnippet(folder.Write("Bad.svb", "Module B"), "x"));
         }
 
         [Fact]
         public void InputAndOutputMenusLoadPasteClearCopyAndSave()
         {
-            var file = tray.Write("in.txt", "from a file");
+            var file = folder.Write("in.txt", "from a file");
             Choose(Get<OpenFileDialog>(form, "ofdInput"), file);
             Menu("miSnippetInLoad").PerformClick();
             Assert.Equal("from a file", In.Text);
@@ -148,10 +148,11 @@ namespace VALSAFEN.Tests
             Menu("miSnippetOutCopy").PerformClick();
             Assert.Equal("result", Clipboard.GetText());
             Menu("miSnippetOutWindow").PerformClick();
-            Assert.Equal("result", Open<formScreenOutput>().Output);
-            Open<formScreenOutput>().Close();
+            var output = Application.OpenForms.OfType<formScreenOutput>().Single();
+            Assert.Equal("result", output.Output);
+            output.Close();
 
-            var saved = Path.Combine(tray.Folder, "out.txt");
+            var saved = Path.Combine(folder.Folder, "out.txt");
             Choose(Get<SaveFileDialog>(form, "sfdNew"), saved);
             Menu("miSnippetOutCreate").PerformClick();
             Choose(Get<OpenFileDialog>(form, "ofdAppend"), saved);
@@ -168,7 +169,7 @@ namespace VALSAFEN.Tests
         public void AFontChangeIsSavedIntoTheProgramsConfig()
         {
             // formMain saves into the .config of the program that runs it, so a small program runs it.
-            var dir = Path.Combine(tray.Folder, "..", "font");
+            var dir = Path.Combine(folder.Folder, "..", "font");
             var exe = Snippets.Exe("006_VALSAFENTray", "VALSAFEN.Tray");
             foreach (var file in Directory.GetFiles(Path.GetDirectoryName(exe)))
                 Snippets.Copy(file, null, dir);
@@ -192,7 +193,7 @@ namespace VALSAFEN.Tests
             Item(Menu("miScreen2Clip"), "Code", "Upper").PerformClick();
             Assert.Equal("ABC", Clipboard.GetText());
 
-            var file = tray.Write("over.txt", "abc");
+            var file = folder.Write("over.txt", "abc");
             Choose(Get<OpenFileDialog>(form, "ofdInput"), file);
             Item(Menu("miFileOverwrite"), "Text", "ROT13").PerformClick();
             Assert.Equal("nop", File.ReadAllText(file));
@@ -226,11 +227,11 @@ namespace VALSAFEN.Tests
                     Application.DoEvents();
                 return done();
             };
-            var added = tray.Write("Code/Added.scs", "class A { }");
+            var added = folder.Write("Code/Added.scs", "class A { }");
             Assert.True(waitFor(() => code().Contains("Added")));
-            File.Move(added, Path.Combine(tray.Folder, "Code", "Renamed.scs"));
+            File.Move(added, Path.Combine(folder.Folder, "Code", "Renamed.scs"));
             Assert.True(waitFor(() => code().Contains("Renamed") && !code().Contains("Added")));
-            File.Delete(Path.Combine(tray.Folder, "Code", "Renamed.scs"));
+            File.Delete(Path.Combine(folder.Folder, "Code", "Renamed.scs"));
             Assert.True(waitFor(() => !code().Contains("Renamed")));
         }
 
@@ -248,15 +249,14 @@ namespace VALSAFEN.Tests
         {
             Clipboard.SetText("from the clipboard");
             string asked = null, shown = null;
-            Later(() =>
+            When(f => f is formScreenInput, f =>
             {
-                var input = Open<formScreenInput>();
-                asked = input.Input;
-                Get<TextBox>(input, "txtInput").Text = "Hello";
-                input.DialogResult = DialogResult.OK;
-                Later(() => { shown = Open<formScreenOutput>().Output; Open<formScreenOutput>().Close(); });
+                asked = ((formScreenInput)f).Input;
+                Get<TextBox>(f, "txtInput").Text = "Hello";
+                f.DialogResult = DialogResult.OK;
+                When(o => o is formScreenOutput, o => { shown = ((formScreenOutput)o).Output; o.Close(); });
             });
-            Call(typeof(formMain).Assembly.GetType("VALSAFEN.Tray.Program"), "Main", (object)new[] { Path.Combine(tray.Folder, "Text", "ROT13.valsafen") });
+            Call(typeof(formMain).Assembly.GetType("VALSAFEN.Tray.Program"), "Main", (object)new[] { Path.Combine(folder.Folder, "Text", "ROT13.valsafen") });
             Assert.Equal("from the clipboard", asked);
             Assert.Equal("Uryyb", shown);
         }
