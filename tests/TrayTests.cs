@@ -61,7 +61,7 @@ namespace VALSAFEN.Tests
         public void OpensWithHomePreferencesAndEachCategoryWithItsSnippets()
         {
             Assert.Equal("Snippets on Steroids (S·O·S) v1.0", form.Text);
-            Assert.Equal(new[] { "Home", "Preferences", "Snippets" }, Tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
+            Assert.Equal(new[] { "Home", "Preferences", "Snippets", "About..." }, Tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
             var categories = Tree.Nodes["tvnSnippets"].Nodes.Cast<TreeNode>().ToDictionary(n => n.Text, n => n.Nodes.Cast<TreeNode>().Select(s => s.Text).OrderBy(s => s).ToArray());
             Assert.Equal(new[] { "Reverse", "Upper", "Web" }, categories["Code"]);
             Assert.Equal(new[] { "Chain", "ROT13" }, categories["Text"]);
@@ -69,6 +69,20 @@ namespace VALSAFEN.Tests
             var text = MessageBoxText();
             Select(Tree.Nodes["tvnPreferences"]);
             Assert.Equal("Preferences are still a work-in-progress.", text());
+        }
+
+        [Fact]
+        public void AboutShowsTheNameAndVersionUntilOKThenTheWindowGoesOn()
+        {
+            string title = null;
+            When(f => f is formAbout, f =>
+            {
+                title = Get<Label>(f, "lblTitle").Text;
+                Get<Button>(f, "btnOK").PerformClick();
+            });
+            Select(Tree.Nodes["tvnAbout"]);
+            Assert.Equal("Snippets on Steroids (S·O·S) v1.0.0", title);
+            Assert.Contains("Text", Tree.Nodes["tvnSnippets"].Nodes.Cast<TreeNode>().Select(n => n.Text));
         }
 
         [Fact]

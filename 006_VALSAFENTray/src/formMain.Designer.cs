@@ -22,6 +22,7 @@ namespace VALSAFEN.Tray
       System.Windows.Forms.TreeNode treeNode1 = new System.Windows.Forms.TreeNode("Home");
       System.Windows.Forms.TreeNode treeNode2 = new System.Windows.Forms.TreeNode("Preferences");
       System.Windows.Forms.TreeNode treeNode3 = new System.Windows.Forms.TreeNode("Snippets");
+      System.Windows.Forms.TreeNode treeNode4 = new System.Windows.Forms.TreeNode("About...");
       this.notifyMain = new System.Windows.Forms.NotifyIcon(this.components);
       this.menuMain = new System.Windows.Forms.ContextMenuStrip(this.components);
       this.miRecent2Void = new System.Windows.Forms.ToolStripMenuItem();
@@ -257,10 +258,13 @@ namespace VALSAFEN.Tray
       treeNode2.Text = "Preferences";
       treeNode3.Name = "tvnSnippets";
       treeNode3.Text = "Snippets";
+      treeNode4.Name = "tvnAbout";
+      treeNode4.Text = "About...";
       this.tvMain.Nodes.AddRange(new System.Windows.Forms.TreeNode[] {
             treeNode1,
             treeNode2,
-            treeNode3});
+            treeNode3,
+            treeNode4});
       this.tvMain.PathSeparator = "/";
       this.tvMain.Size = new System.Drawing.Size(215, 569);
       this.tvMain.TabIndex = 1;
