@@ -62,6 +62,12 @@ namespace VALSAFEN.Tests
             Assert.Equal(new[] { "Code", "Text" }, Captions(Snippets).OrderBy(c => c));
             Assert.Equal(new[] { "Upper", "Reverse", "Web" }, Captions(host.Bar("Code")));
             Assert.Equal(new[] { "ROT13", "Chain" }, Captions(host.Bar("Text")));
+
+            // Before "My VALSAFEN" is made, the menu is empty.
+            var other = new Host(typeof(Connect).FullName);
+            Connect.MyValsafenPath = new DirectoryInfo(Path.Combine(folder.Folder, "Missing"));
+            new Connect().OnConnection(other.Application, ext_ConnectMode.ext_cm_Startup, other.AddIn, ref custom);
+            Assert.Empty(other.Bar("Snippets on Steroids").Controls);
         }
 
         [Fact]
@@ -69,7 +75,7 @@ namespace VALSAFEN.Tests
         {
             var control = Snippet("Text", "ROT13");
             var path = Path.Combine(folder.Folder, "Text", "ROT13.valsafen");
-            Assert.Equal(string.Concat(path.Select(c => ((int)c).ToString("X2"))), control.Tag);
+            Assert.Equal(string.Concat(path.Select(c => ((int)c).ToString("X4"))), control.Tag);
             Assert.Equal(host.ProgID + "." + control.Tag, control.Command.Name);
 
             var count = host.Commands.Count;
@@ -129,6 +135,9 @@ namespace VALSAFEN.Tests
             Assert.Equal("olleH", Connect.ExecuteSnippet(Path.Combine(folder.Folder, "Code", "Reverse.svb"), "Hello"));
             Assert.Equal("[Hello]", Connect.ExecuteSnippet(Path.Combine(folder.Folder, "Code", "Web.swb"), "Hello"));
             Assert.Equal("URYYB", Connect.ExecuteSnippet(Path.Combine(folder.Folder, "Text", "Chain.smx"), "Hello"));
+            var big = new string('a', 300000);
+            var echo = System.Threading.Tasks.Task.Run(() => Connect.ExecuteSnippet(Path.Combine(folder.Folder, "Echo.scs"), big));
+            Assert.True(echo.Wait(60000) && echo.Result == big);
             Assert.Equal("No code found in the snippet.", Connect.ExecuteSnippet(folder.Write("Empty.svb", ""), "x"));
             Assert.Contains("error CS", Connect.ExecuteSnippet(folder.Write("Bad.scs", "class B {"), "x"));
         }

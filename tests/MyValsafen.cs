@@ -13,7 +13,8 @@ namespace VALSAFEN.Tests
     // A "My VALSAFEN" folder with each kind of snippet, and ways into the tray's window.
     public class MyValsafen : IDisposable
     {
-        public readonly string Folder = Path.Combine(Path.GetTempPath(), "valsafen-" + Guid.NewGuid().ToString("N"), "My VALSAFEN");
+        // Under a user folder whose name is not in Latin letters.
+        public readonly string Folder = Path.Combine(Path.GetTempPath(), "valsafen-" + Guid.NewGuid().ToString("N"), "Пётр", "My VALSAFEN");
         readonly HttpListener listener = new HttpListener();
 
         public MyValsafen()
@@ -26,6 +27,7 @@ namespace VALSAFEN.Tests
             Write("Code/Upper.scs", "class P { static void Main() { System.Console.Write(System.Console.In.ReadToEnd().ToUpper()); } }");
             Write("Code/Reverse.svb", "Module M\nSub Main()\nSystem.Console.Write(StrReverse(System.Console.In.ReadToEnd()))\nEnd Sub\nEnd Module\n");
             Write("Text/Chain.smx", "Text\\ROT13.valsafen\nCode\\Upper.scs");
+            Write("Echo.scs", "class E { static void Main() { int c; while ((c = System.Console.Read()) >= 0) System.Console.Write((char)c); } }");
 
             // The .swb snippet's source comes from a server on this machine.
             var free = new TcpListener(IPAddress.Loopback, 0);

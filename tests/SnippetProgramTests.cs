@@ -81,6 +81,7 @@ namespace VALSAFEN.Tests
         public void NumbersEachLine()
         {
             Assert.Equal("(1) a\r\n(2) b", Run(Exe, "a\nb"));
+            Assert.Equal("(1) abc", Run(Exe, "", "abc"));
         }
 
         [Fact]
@@ -133,6 +134,8 @@ namespace VALSAFEN.Tests
         public void ReplacesMatchesThatHaveAReplaceKey()
         {
             Assert.Equal("My favorite color", Run(Exe, "My favourite Colour"));
+            Assert.Equal("favorite", Run(Exe, "", "favourite"));
+            Assert.Equal("", Run(Exe, ""));
         }
 
         [Fact]

@@ -106,10 +106,15 @@ namespace VALSAFEN.Tests
         {
             Select(Snippet("Text", "ROT13"));
             var value = Get<TreeView>(form, "tvSnippetConfig").Nodes[0].Nodes[0];
-            Call(form, "tvSnippetConfig_AfterLabelEdit", null, new NodeLabelEditEventArgs(value, "7"));
             var config = Path.Combine(folder.Folder, "Text", "ROT13.valsafen.config");
-            Assert.Contains("<add key=\"Shift\" value=\"7\"/>", File.ReadAllText(config));
-            File.WriteAllText(config, File.ReadAllText(config).Replace("value=\"7\"", "value=\"13\""));
+            var original = File.ReadAllText(config);
+            Call(form, "tvSnippetConfig_AfterLabelEdit", null, new NodeLabelEditEventArgs(value, "7"));
+            Assert.Equal("7", System.Xml.Linq.XDocument.Load(config).Descendants("add").First().Attribute("value").Value);
+            // A value with a quote and an ampersand, in a file written with a blank before "/>".
+            File.WriteAllText(config, original.Replace("\"/>", "\" />"));
+            Call(form, "tvSnippetConfig_AfterLabelEdit", null, new NodeLabelEditEventArgs(value, "7 & \"8\""));
+            Assert.Equal("7 & \"8\"", System.Xml.Linq.XDocument.Load(config).Descendants("add").First().Attribute("value").Value);
+            File.WriteAllText(config, original);
         }
 
         [Fact]
@@ -130,6 +135,10 @@ namespace VALSAFEN.Tests
             Assert.Equal("olleH", formMain.ExecuteSnippet(Path.Combine(folder.Folder, "Code", "Reverse.svb"), "Hello"));
             Assert.Equal("[Hello]", formMain.ExecuteSnippet(Path.Combine(folder.Folder, "Code", "Web.swb"), "Hello"));
             Assert.Equal("URYYB", formMain.ExecuteSnippet(Path.Combine(folder.Folder, "Text", "Chain.smx"), "Hello"));
+            // A filter that writes while it reads, on more input than a pipe holds.
+            var big = new string('a', 300000);
+            var echo = System.Threading.Tasks.Task.Run(() => formMain.ExecuteSnippet(Path.Combine(folder.Folder, "Echo.scs"), big));
+            Assert.True(echo.Wait(60000) && echo.Result == big);
         }
 
         [Fact]

@@ -108,6 +108,8 @@ namespace Compiler
                 var sr = proc.StandardOutput;
                 var s = sr.ReadToEnd();
                 sr.Close();
+                proc.WaitForExit();
+                proc.Close();
                 return s;
             } catch (Exception ex)
             {

@@ -77,11 +77,10 @@ namespace LineNumber
           // not on separate lines.
           string execName = Environment.GetCommandLineArgs()[0];
           int execPos = Environment.CommandLine.LastIndexOf(execName);
-          // Skips two characters after the executable name, such as a closing quote and a space.
-          // The bound check stops Substring from throwing when no arguments follow.
-          int argStart = execPos + execName.Length + 2;
+          // Skips the executable name and its closing quote, if any.
+          int argStart = execPos + execName.Length;
           if (argStart <= Environment.CommandLine.Length)
-            input = Environment.CommandLine.Substring(argStart).Trim().Trim('"');
+            input = Environment.CommandLine.Substring(argStart).TrimStart('"').Trim().Trim('"');
           else
             input = String.Empty;
         }

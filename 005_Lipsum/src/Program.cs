@@ -43,10 +43,9 @@ namespace Lipsum
             if (string.IsNullOrEmpty(ret))
             {
                 string program = Environment.GetCommandLineArgs()[0];
-                // Cuts the program path and the two characters after it from the raw command line,
-                // then trims blanks and quotes. If nothing follows the path, Substring throws, and
-                // Main prints the exception.
-                ret = Environment.CommandLine.Substring(Environment.CommandLine.LastIndexOf(program) + program.Length + 2).Trim().Trim(new Char[] { '\"' });
+                // Cuts the program path and its closing quote, if any, from the raw command line,
+                // then trims blanks and quotes.
+                ret = Environment.CommandLine.Substring(Environment.CommandLine.LastIndexOf(program) + program.Length).TrimStart('\"').Trim().Trim(new Char[] { '\"' });
             }
             return ret;
         }

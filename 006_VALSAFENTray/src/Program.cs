@@ -60,9 +60,9 @@ namespace VALSAFEN.Tray
             if (string.IsNullOrEmpty(input))
             {
                 var arg0 = Environment.GetCommandLineArgs()[0];
-                // Skips past the program path plus two characters, which assumes the path is
-                // quoted on the command line; the remainder is then trimmed of spaces and quotes.
-                var s = Environment.CommandLine.Substring(Environment.CommandLine.LastIndexOf(arg0) + arg0.Length + 2).Trim();
+                // Skips past the program path and its closing quote, if any; the remainder is then
+                // trimmed of spaces and quotes.
+                var s = Environment.CommandLine.Substring(Environment.CommandLine.LastIndexOf(arg0) + arg0.Length).TrimStart('"').Trim();
                 input = s.Trim('"');
             }
 

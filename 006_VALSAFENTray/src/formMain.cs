@@ -298,9 +298,10 @@ namespace VALSAFEN.Tray
       Process process = new Process();
       process.StartInfo = processMain;
       process.Start();
+      System.Threading.Tasks.Task<String> reading = process.StandardOutput.ReadToEndAsync();
       process.StandardInput.Write(input);
       process.StandardInput.Close();
-      String output = process.StandardOutput.ReadToEnd();
+      String output = reading.Result;
       if (String.IsNullOrEmpty(output))
       {
         process.StartInfo.RedirectStandardInput = false;
@@ -308,6 +309,8 @@ namespace VALSAFEN.Tray
         process.Start();
         output = process.StandardOutput.ReadToEnd();
       }
+      process.WaitForExit();
+      process.Close();
       return output;
     }
 
@@ -327,6 +330,8 @@ namespace VALSAFEN.Tray
         StreamReader sOut = proc.StandardOutput;
         string procOut = sOut.ReadToEnd();
         sOut.Close();
+        proc.WaitForExit();
+        proc.Close();
         return procOut;
       }
       catch (Exception ex)
@@ -408,6 +413,7 @@ namespace VALSAFEN.Tray
         System.IO.Stream stream = response.GetResponseStream();
         System.IO.StreamReader reader = new System.IO.StreamReader(stream);
         code = reader.ReadToEnd();
+        response.Close();
         if (String.IsNullOrEmpty(code))
           return "No code found in the snippet.";
         FileInfo fiCsc = new FileInfo(Environment.GetFolderPath(Environment.SpecialFolder.System) + "\\..\\Microsoft.NET\\Framework\\v3.5\\csc.exe");
@@ -555,7 +561,8 @@ namespace VALSAFEN.Tray
         default:
           break;
       }
-      AddToRecent(snippet);
+      if (!String.IsNullOrEmpty(snippet))
+        AddToRecent(snippet);
     }
 
     void tvMain_AfterSelect(object sender, TreeViewEventArgs e)
@@ -687,13 +694,13 @@ namespace VALSAFEN.Tray
       FileInfo fi = new FileInfo(ActiveSnippetPath + ".config");
       if (fi.Exists && e.Label != null)
       {
-        StreamReader read = new StreamReader(fi.FullName);
-        String raw = read.ReadToEnd();
-        read.Close();
-        String update = raw.Replace("<add key=\"" + e.Node.Parent.Text + "\" value=\"" + e.Node.Text + "\"/>", "<add key=\"" + e.Node.Parent.Text + "\" value=\"" + e.Label + "\"/>");
-        StreamWriter write = new StreamWriter(fi.FullName);
-        write.Write(update);
-        write.Close();
+        XmlDocument config = new XmlDocument();
+        config.XmlResolver = null;
+        config.Load(fi.FullName);
+        foreach (XmlElement add in config.SelectNodes(@"configuration/appSettings/add"))
+          if (add.GetAttribute("key") == e.Node.Parent.Text && add.GetAttribute("value") == e.Node.Text)
+            add.SetAttribute("value", e.Label);
+        config.Save(fi.FullName);
       }
     }
 
@@ -741,7 +748,7 @@ namespace VALSAFEN.Tray
       DialogResult result = sfdNew.ShowDialog(this);
       if (result != DialogResult.OK)
         return;
-      File.AppendAllText(sfdNew.FileName, txtSnippetOut.Text);
+      File.WriteAllText(sfdNew.FileName, txtSnippetOut.Text);
     }
 
     private void miSnippetOutOverwrite_Click(object sender, EventArgs e)
@@ -836,7 +843,7 @@ namespace VALSAFEN.Tray
 
     private void fswMyValsafen_Created(object sender, FileSystemEventArgs e)
     {
-      if (!e.Name.EndsWith(".valsafen") && !e.Name.EndsWith(".scs") && !e.Name.EndsWith(".svb"))
+      if (!e.Name.EndsWith(".valsafen") && !e.Name.EndsWith(".scs") && !e.Name.EndsWith(".svb") && !e.Name.EndsWith(".swb") && !e.Name.EndsWith(".smx"))
         return;
       this.LoadMenus();
       this.LoadTree();
@@ -844,7 +851,7 @@ namespace VALSAFEN.Tray
 
     private void fswMyValsafen_Renamed(object sender, RenamedEventArgs e)
     {
-      if (!e.Name.EndsWith(".valsafen") && !e.Name.EndsWith(".scs") && !e.Name.EndsWith(".svb"))
+      if (!e.Name.EndsWith(".valsafen") && !e.Name.EndsWith(".scs") && !e.Name.EndsWith(".svb") && !e.Name.EndsWith(".swb") && !e.Name.EndsWith(".smx"))
         return;
       this.LoadMenus();
       this.LoadTree();
@@ -852,7 +859,7 @@ namespace VALSAFEN.Tray
 
     private void fswMyValsafen_Deleted(object sender, FileSystemEventArgs e)
     {
-      if (!e.Name.EndsWith(".valsafen") && !e.Name.EndsWith(".scs") && !e.Name.EndsWith(".svb"))
+      if (!e.Name.EndsWith(".valsafen") && !e.Name.EndsWith(".scs") && !e.Name.EndsWith(".svb") && !e.Name.EndsWith(".swb") && !e.Name.EndsWith(".smx"))
         return;
       this.LoadMenus();
       this.LoadTree();

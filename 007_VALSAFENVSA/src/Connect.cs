@@ -115,7 +115,7 @@ namespace VALSAFEN.VSA
 			var sb = new System.Text.StringBuilder();
 			foreach (var c in text)
 			{
-				sb.Append(((int)c).ToString("x0").ToUpper());
+				sb.Append(((int)c).ToString("x4").ToUpper());
 			}
 			return sb.ToString();
 		}
@@ -125,9 +125,9 @@ namespace VALSAFEN.VSA
 			var sb = new System.Text.StringBuilder();
 			try
 			{
-				for (int i = 0; i < text.Length; i += 2)
+				for (int i = 0; i < text.Length; i += 4)
 				{
-					sb.Append(Convert.ToChar(Convert.ToInt32(text.Substring(i, 2), 16)));
+					sb.Append(Convert.ToChar(Convert.ToInt32(text.Substring(i, 4), 16)));
 				}
 			}
 			catch (Exception e)
@@ -167,6 +167,9 @@ namespace VALSAFEN.VSA
 					}
 				}
 				catch (ArgumentException)
+				{
+				}
+				catch (DirectoryNotFoundException)
 				{
 				}
 			}
@@ -300,9 +303,10 @@ namespace VALSAFEN.VSA
 			var p = new System.Diagnostics.Process();
 			p.StartInfo = pi;
 			p.Start();
+			var reading = p.StandardOutput.ReadToEndAsync();
 			p.StandardInput.Write(input);
 			p.StandardInput.Close();
-			var text = p.StandardOutput.ReadToEnd();
+			var text = reading.Result;
 			if (string.IsNullOrEmpty(text))
 			{
 				p.StartInfo.RedirectStandardInput = false;
@@ -310,6 +314,8 @@ namespace VALSAFEN.VSA
 				p.Start();
 				text = p.StandardOutput.ReadToEnd();
 			}
+			p.WaitForExit();
+			p.Close();
 			return text;
 		}
 
@@ -329,6 +335,8 @@ namespace VALSAFEN.VSA
 				StreamReader sr = process.StandardOutput;
 				var result = sr.ReadToEnd();
 				sr.Close();
+				process.WaitForExit();
+				process.Close();
 				return result;
 			}
 			catch (Exception ex)
@@ -430,6 +438,7 @@ namespace VALSAFEN.VSA
 				Stream stream = response.GetResponseStream();
 				StreamReader reader = new StreamReader(stream);
 				code = reader.ReadToEnd();
+				response.Close();
 				if (string.IsNullOrEmpty(code))
 				{
 					return "No code found in the snippet.";

@@ -68,6 +68,7 @@ namespace RegexReplace
         private static void Initialize()
         {
             NameValueCollection settings = ConfigurationManager.AppSettings;
+            IgnoreCase = Convert.ToBoolean(settings["ignorecase"]);
 
             for (int i = 0; i < settings.Count; i++)
             {
@@ -84,9 +85,8 @@ namespace RegexReplace
                 }
                 else if (setting.ToLower().StartsWith("replace_"))
                 {
-                    // The 8 strips the "replace_" prefix. Keys are lowercased only if ignorecase
-                    // appeared earlier in appSettings, so that setting must precede the replace_
-                    // entries. Two keys equal after lowercasing throw on Add.
+                    // The 8 strips the "replace_" prefix. Keys are lowercased when ignorecase is
+                    // set. Two keys equal after lowercasing throw on Add.
                     string key = (IgnoreCase == true ? setting.Remove(0, 8).ToLower() : setting.Remove(0, 8));
                     Replacements.Add(key, value);
                 }
@@ -102,10 +102,9 @@ namespace RegexReplace
             if (string.IsNullOrEmpty(inputString))
             {
                 string exeName = Environment.GetCommandLineArgs()[0];
-                // Skips past the executable name in the raw command line plus two characters,
-                // taken to be its closing quote and the following space, so the rest of the line
-                // is used verbatim rather than the split args.
-                string cmdLine = Environment.CommandLine.Substring(Environment.CommandLine.LastIndexOf(exeName) + exeName.Length + 2).Trim();
+                // Skips past the executable name in the raw command line and its closing quote, if
+                // any, so the rest of the line is used verbatim rather than the split args.
+                string cmdLine = Environment.CommandLine.Substring(Environment.CommandLine.LastIndexOf(exeName) + exeName.Length).TrimStart('"').Trim();
                 inputString = cmdLine.Trim('"');
             }
             return inputString;
