@@ -1,8 +1,9 @@
 #!/usr/bin/env bash
-# Stand-in for the .NET Framework 3.5 compilers that 002, 006 and 007 run (csc.exe, vbc.exe):
-# installs Mono and Xvfb where they are missing, restores the solution (stubs/Compilers fetches
-# Roslyn's compilers, NuGet package Microsoft.Net.Compilers.Toolset 4.0.1) and links their folder to
-# /Microsoft.NET/Framework/v3.5, where the code looks under Mono. Run as root.
+# Stand-in for the .NET Framework 3.5 compilers (csc.exe, vbc.exe) that Compiler, VALSAFEN.Tray and
+# VALSAFEN.VSA run: installs Mono and Xvfb where they are missing, restores the solution
+# (stubs/Compilers fetches Roslyn's compilers, NuGet package Microsoft.Net.Compilers.Toolset 4.0.1)
+# and links their folder to /Microsoft.NET/Framework/v3.5, where the code looks under Mono. Run as
+# root.
 set -e
 cd "$(dirname "$0")/.."
 if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null; then

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace VALSAFEN.Tests
 {
-    // The add-in 007, called as Visual Studio calls it, with the stand-in host.
+    // The add-in VALSAFEN.VSA, called as Visual Studio calls it, with the stand-in host.
     public class AddInTests : IClassFixture<MyValsafen>
     {
         readonly MyValsafen folder;

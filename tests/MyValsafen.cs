@@ -20,7 +20,7 @@ namespace VALSAFEN.Tests
         public MyValsafen()
         {
             Directory.CreateDirectory(Path.Combine(Folder, "Code"));
-            Snippets.Copy(Snippets.Exe("001_ROT13", "ROT13"), null, Path.Combine(Folder, "Text"));
+            Snippets.Copy(Snippets.Exe("ROT13"), null, Path.Combine(Folder, "Text"));
             File.Move(Path.Combine(Folder, "Text", "ROT13.exe"), Path.Combine(Folder, "Text", "ROT13.valsafen"));
             File.WriteAllText(Path.Combine(Folder, "Text", "ROT13.valsafen.config"), "<?xml version=\"1.0\"?>\n<configuration>\n  <appSettings>\n    <add key=\"Shift\" value=\"13\"/>\n"
                 + "    <add key=\"meta_Title\" value=\"Rotate\"/>\n    <add key=\"meta_Author\" value=\"Ann\"/>\n    <add key=\"meta_ExBefore\" value=\"abc\"/>\n    <add key=\"meta_ExAfter\" value=\"nop\"/>\n  </appSettings>\n</configuration>\n");

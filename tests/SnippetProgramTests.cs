@@ -6,7 +6,7 @@ namespace VALSAFEN.Tests
 {
     public class ROT13Tests
     {
-        static readonly string Exe = Snippets.Exe("001_ROT13", "ROT13");
+        static readonly string Exe = Snippets.Exe("ROT13");
 
         [Fact]
         public void ShiftsLettersAndKeepsCase()
@@ -24,7 +24,7 @@ namespace VALSAFEN.Tests
 
     public class CompilerTests
     {
-        static readonly string Exe = Snippets.Exe("002_Compiler", "Compiler");
+        static readonly string Exe = Snippets.Exe("Compiler");
 
         [Fact]
         public void CompilesTheCodeInsideBaseClassAndPrintsItsOutput()
@@ -49,7 +49,7 @@ namespace VALSAFEN.Tests
 
     public class DieRollTests
     {
-        static readonly string Exe = Snippets.Exe("003_DieRoll", "DieRoll");
+        static readonly string Exe = Snippets.Exe("DieRoll");
 
         [Fact]
         public void ReplacesEachRollByItsTotal()
@@ -75,7 +75,7 @@ namespace VALSAFEN.Tests
 
     public class LineNumberTests
     {
-        static readonly string Exe = Snippets.Exe("004_LineNumber", "LineNumber");
+        static readonly string Exe = Snippets.Exe("LineNumber");
 
         [Fact]
         public void NumbersEachLine()
@@ -109,7 +109,7 @@ namespace VALSAFEN.Tests
 
     public class LipsumTests
     {
-        static readonly string Exe = Snippets.Exe("005_Lipsum", "Lipsum");
+        static readonly string Exe = Snippets.Exe("Lipsum");
 
         [Fact]
         public void ReplacesEachWordBySampleWordOfTheSameLengthKeepingCapitals()
@@ -128,7 +128,7 @@ namespace VALSAFEN.Tests
 
     public class RegexReplaceTests
     {
-        static readonly string Exe = Snippets.Exe("008_RegexReplace", "RegexReplace");
+        static readonly string Exe = Snippets.Exe("RegexReplace");
 
         [Fact]
         public void ReplacesMatchesThatHaveAReplaceKey()

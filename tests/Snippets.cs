@@ -21,9 +21,9 @@ namespace VALSAFEN.Tests
             return dir.FullName;
         }
 
-        public static string Exe(string folder, string name)
+        public static string Exe(string name)
         {
-            return Path.Combine(Root, folder, "bin", Configuration, "net48", name + ".exe");
+            return Path.Combine(Root, name, "bin", Configuration, "net48", name + ".exe");
         }
 
         // A copy of the program in a folder of its own, with the given .config or none.

@@ -193,7 +193,7 @@ namespace VALSAFEN.Tests
         {
             // formMain saves into the .config of the program that runs it, so a small program runs it.
             var dir = Path.Combine(folder.Folder, "..", "font");
-            var exe = Snippets.Exe("006_VALSAFENTray", "VALSAFEN.Tray");
+            var exe = Snippets.Exe("VALSAFEN.Tray");
             foreach (var file in Directory.GetFiles(Path.GetDirectoryName(exe)))
                 Snippets.Copy(file, null, dir);
             File.Copy(exe + ".config", Path.Combine(dir, "runner.exe.config"));

@@ -1,4 +1,4 @@
-// An example that plays Visual Studio's part for the add-in 007 through the stand-in Host:
+// An example that plays Visual Studio's part for the add-in VALSAFEN.VSA through the stand-in Host:
 //   VisualStudio.exe FOLDER [CATEGORY/SNIPPET] < selection
 // It loads the add-in on the snippet folder, prints the menu that the add-in built, runs the named
 // snippet on the selection read from standard input, and unloads the add-in.
