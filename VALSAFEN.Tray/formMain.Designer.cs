@@ -28,20 +28,20 @@ namespace VALSAFEN.Tray
       this.miRecent2Void = new System.Windows.Forms.ToolStripMenuItem();
       this.miRecent2Screen = new System.Windows.Forms.ToolStripMenuItem();
       this.miRecent2Clip = new System.Windows.Forms.ToolStripMenuItem();
-      this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
+      this.sepRecent = new System.Windows.Forms.ToolStripSeparator();
       this.miFileOverwrite = new System.Windows.Forms.ToolStripMenuItem();
       this.miFile2Void = new System.Windows.Forms.ToolStripMenuItem();
       this.miFile2Screen = new System.Windows.Forms.ToolStripMenuItem();
       this.miFile2Clip = new System.Windows.Forms.ToolStripMenuItem();
-      this.sep478562344 = new System.Windows.Forms.ToolStripSeparator();
+      this.sepFile = new System.Windows.Forms.ToolStripSeparator();
       this.miScreen2Void = new System.Windows.Forms.ToolStripMenuItem();
       this.miScreen2Screen = new System.Windows.Forms.ToolStripMenuItem();
       this.miScreen2Clip = new System.Windows.Forms.ToolStripMenuItem();
-      this.sep492873456 = new System.Windows.Forms.ToolStripSeparator();
+      this.sepScreen = new System.Windows.Forms.ToolStripSeparator();
       this.miClip2Void = new System.Windows.Forms.ToolStripMenuItem();
       this.miClip2Screen = new System.Windows.Forms.ToolStripMenuItem();
       this.miClip2Clip = new System.Windows.Forms.ToolStripMenuItem();
-      this.sep4875204395 = new System.Windows.Forms.ToolStripSeparator();
+      this.sepClip = new System.Windows.Forms.ToolStripSeparator();
       this.miClose = new System.Windows.Forms.ToolStripMenuItem();
       this.ofdInput = new System.Windows.Forms.OpenFileDialog();
       this.tvMain = new System.Windows.Forms.TreeView();
@@ -117,20 +117,20 @@ namespace VALSAFEN.Tray
             this.miRecent2Void,
             this.miRecent2Screen,
             this.miRecent2Clip,
-            this.toolStripSeparator1,
+            this.sepRecent,
             this.miFileOverwrite,
             this.miFile2Void,
             this.miFile2Screen,
             this.miFile2Clip,
-            this.sep478562344,
+            this.sepFile,
             this.miScreen2Void,
             this.miScreen2Screen,
             this.miScreen2Clip,
-            this.sep492873456,
+            this.sepScreen,
             this.miClip2Void,
             this.miClip2Screen,
             this.miClip2Clip,
-            this.sep4875204395,
+            this.sepClip,
             this.miClose});
       this.menuMain.Name = "menuMain";
       this.menuMain.Size = new System.Drawing.Size(194, 336);
@@ -153,10 +153,10 @@ namespace VALSAFEN.Tray
       this.miRecent2Clip.Size = new System.Drawing.Size(193, 22);
       this.miRecent2Clip.Text = "Recent -› Clipboard";
       // 
-      // toolStripSeparator1
+      // sepRecent
       // 
-      this.toolStripSeparator1.Name = "toolStripSeparator1";
-      this.toolStripSeparator1.Size = new System.Drawing.Size(190, 6);
+      this.sepRecent.Name = "sepRecent";
+      this.sepRecent.Size = new System.Drawing.Size(190, 6);
       // 
       // miFileOverwrite
       // 
@@ -182,10 +182,10 @@ namespace VALSAFEN.Tray
       this.miFile2Clip.Size = new System.Drawing.Size(193, 22);
       this.miFile2Clip.Text = "File... -› Clipboard";
       // 
-      // sep478562344
+      // sepFile
       // 
-      this.sep478562344.Name = "sep478562344";
-      this.sep478562344.Size = new System.Drawing.Size(190, 6);
+      this.sepFile.Name = "sepFile";
+      this.sepFile.Size = new System.Drawing.Size(190, 6);
       // 
       // miScreen2Void
       // 
@@ -205,10 +205,10 @@ namespace VALSAFEN.Tray
       this.miScreen2Clip.Size = new System.Drawing.Size(193, 22);
       this.miScreen2Clip.Text = "Screen -› Clipboard";
       // 
-      // sep492873456
+      // sepScreen
       // 
-      this.sep492873456.Name = "sep492873456";
-      this.sep492873456.Size = new System.Drawing.Size(190, 6);
+      this.sepScreen.Name = "sepScreen";
+      this.sepScreen.Size = new System.Drawing.Size(190, 6);
       // 
       // miClip2Void
       // 
@@ -228,10 +228,10 @@ namespace VALSAFEN.Tray
       this.miClip2Clip.Size = new System.Drawing.Size(193, 22);
       this.miClip2Clip.Text = "Clipboard -› Clipboard";
       // 
-      // sep4875204395
+      // sepClip
       // 
-      this.sep4875204395.Name = "sep4875204395";
-      this.sep4875204395.Size = new System.Drawing.Size(190, 6);
+      this.sepClip.Name = "sepClip";
+      this.sepClip.Size = new System.Drawing.Size(190, 6);
       // 
       // miClose
       // 
@@ -703,9 +703,9 @@ namespace VALSAFEN.Tray
 
     private System.Windows.Forms.NotifyIcon notifyMain;
     private System.Windows.Forms.ContextMenuStrip menuMain;
-    private System.Windows.Forms.ToolStripSeparator sep492873456;
+    private System.Windows.Forms.ToolStripSeparator sepScreen;
     private System.Windows.Forms.ToolStripMenuItem miClose;
-    private System.Windows.Forms.ToolStripSeparator sep478562344;
+    private System.Windows.Forms.ToolStripSeparator sepFile;
     private System.Windows.Forms.OpenFileDialog ofdInput;
     private System.Windows.Forms.TreeView tvMain;
     private System.Windows.Forms.SplitContainer splitMain;
@@ -744,7 +744,7 @@ namespace VALSAFEN.Tray
     private System.Windows.Forms.ToolStripMenuItem miClip2Void;
     private System.Windows.Forms.ToolStripMenuItem miClip2Screen;
     private System.Windows.Forms.ToolStripMenuItem miClip2Clip;
-    private System.Windows.Forms.ToolStripSeparator sep4875204395;
+    private System.Windows.Forms.ToolStripSeparator sepClip;
     private System.Windows.Forms.ToolStripMenuItem miSnippetInWindow;
     private System.Windows.Forms.ToolStripMenuItem miSnippetOutWindow;
     private System.Windows.Forms.FontDialog fdInput;
@@ -756,7 +756,7 @@ namespace VALSAFEN.Tray
     private System.Windows.Forms.TextBox txtSnippetOut;
     private System.IO.FileSystemWatcher fswMyValsafen;
     private System.Windows.Forms.ToolStripMenuItem miRecent2Void;
-    private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
+    private System.Windows.Forms.ToolStripSeparator sepRecent;
     private System.Windows.Forms.ToolStripMenuItem miRecent2Screen;
     private System.Windows.Forms.ToolStripMenuItem miRecent2Clip;
   }
