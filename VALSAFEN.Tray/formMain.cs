@@ -222,11 +222,11 @@ namespace VALSAFEN.Tray
       return clipboard;
     }
 
-    public static void SetScreenOutput(String output, Boolean silent)
+    public static void SetScreenOutput(String output, Boolean modal)
     {
       formScreenOutput screenOutput = new formScreenOutput();
       screenOutput.Output = output;
-      if (silent)
+      if (modal)
         screenOutput.ShowDialog();
       else
         screenOutput.Show();
@@ -288,15 +288,15 @@ namespace VALSAFEN.Tray
 
     private static String ExecuteSnippetExe(String snippet, String input)
     {
-      ProcessStartInfo processMain = new ProcessStartInfo(snippet);
-      processMain.CreateNoWindow = true;
-      processMain.UseShellExecute = false;
-      processMain.WindowStyle = ProcessWindowStyle.Hidden;
-      processMain.RedirectStandardInput = true;
-      processMain.RedirectStandardOutput = true;
-      processMain.WorkingDirectory = new DirectoryInfo(snippet).Parent.FullName;
+      ProcessStartInfo startInfo = new ProcessStartInfo(snippet);
+      startInfo.CreateNoWindow = true;
+      startInfo.UseShellExecute = false;
+      startInfo.WindowStyle = ProcessWindowStyle.Hidden;
+      startInfo.RedirectStandardInput = true;
+      startInfo.RedirectStandardOutput = true;
+      startInfo.WorkingDirectory = new DirectoryInfo(snippet).Parent.FullName;
       Process process = new Process();
-      process.StartInfo = processMain;
+      process.StartInfo = startInfo;
       process.Start();
       System.Threading.Tasks.Task<String> reading = process.StandardOutput.ReadToEndAsync();
       process.StandardInput.Write(input);
@@ -475,94 +475,94 @@ namespace VALSAFEN.Tray
     private void miSnippet_Click(Object sender, EventArgs e)
     {
       ToolStripMenuItem tsItem = (ToolStripMenuItem) sender;
-      String tsTag = tsItem.Tag.ToString();
-      String snippet = String.Empty;
-      String assembly = tsItem.OwnerItem.OwnerItem.Name;
-      switch (assembly)
+      String snippet = tsItem.Tag.ToString();
+      String input = String.Empty;
+      String menu = tsItem.OwnerItem.OwnerItem.Name;
+      switch (menu)
       {
         case "miRecentItem":
-          snippet = tsItem.OwnerItem.OwnerItem.Tag.ToString();
-          if (!String.IsNullOrEmpty(snippet))
+          input = tsItem.OwnerItem.OwnerItem.Tag.ToString();
+          if (!String.IsNullOrEmpty(input))
           {
             switch (tsItem.OwnerItem.OwnerItem.OwnerItem.Name)
             {
               case "miRecent2Void":
-                ExecuteSnippet(tsTag, snippet);
+                ExecuteSnippet(snippet, input);
                 break;
               case "miRecent2Screen":
-                SetScreenOutput(ExecuteSnippet(tsTag, snippet), false);
+                SetScreenOutput(ExecuteSnippet(snippet, input), false);
                 break;
               case "miRecent2Clip":
-                Clipboard.SetText(ExecuteSnippet(tsTag, snippet), TextDataFormat.UnicodeText);
+                Clipboard.SetText(ExecuteSnippet(snippet, input), TextDataFormat.UnicodeText);
                 break;
             }
           }
           break;
         case "miFileOverwrite":
-          snippet = GetFileInput();
-          if (String.IsNullOrEmpty(snippet))
+          input = GetFileInput();
+          if (String.IsNullOrEmpty(input))
             break;
-          SetFileOverwrite(ExecuteSnippet(tsTag, snippet));
+          SetFileOverwrite(ExecuteSnippet(snippet, input));
           break;
         case "miFile2Void":
-          snippet = GetFileInput();
-          if (String.IsNullOrEmpty(snippet))
+          input = GetFileInput();
+          if (String.IsNullOrEmpty(input))
             break;
-          ExecuteSnippet(tsTag, snippet);
+          ExecuteSnippet(snippet, input);
           break;
         case "miFile2Screen":
-          snippet = GetFileInput();
-          if (String.IsNullOrEmpty(snippet))
+          input = GetFileInput();
+          if (String.IsNullOrEmpty(input))
             break;
-          SetScreenOutput(ExecuteSnippet(tsTag, snippet), false);
+          SetScreenOutput(ExecuteSnippet(snippet, input), false);
           break;
         case "miFile2Clip":
-          snippet = GetFileInput();
-          if (String.IsNullOrEmpty(snippet))
+          input = GetFileInput();
+          if (String.IsNullOrEmpty(input))
             break;
-          Clipboard.SetText(ExecuteSnippet(tsTag, snippet), TextDataFormat.UnicodeText);
+          Clipboard.SetText(ExecuteSnippet(snippet, input), TextDataFormat.UnicodeText);
           break;
         case "miScreen2Void":
-          snippet = GetScreenInput();
-          if (String.IsNullOrEmpty(snippet))
+          input = GetScreenInput();
+          if (String.IsNullOrEmpty(input))
             break;
-          ExecuteSnippet(tsTag, snippet);
+          ExecuteSnippet(snippet, input);
           break;
         case "miScreen2Screen":
-          snippet = GetScreenInput();
-          if (String.IsNullOrEmpty(snippet))
+          input = GetScreenInput();
+          if (String.IsNullOrEmpty(input))
             break;
-          SetScreenOutput(ExecuteSnippet(tsTag, snippet), false);
+          SetScreenOutput(ExecuteSnippet(snippet, input), false);
           break;
         case "miScreen2Clip":
-          snippet = GetScreenInput();
-          if (String.IsNullOrEmpty(snippet))
+          input = GetScreenInput();
+          if (String.IsNullOrEmpty(input))
             break;
-          Clipboard.SetText(ExecuteSnippet(tsTag, snippet), TextDataFormat.UnicodeText);
+          Clipboard.SetText(ExecuteSnippet(snippet, input), TextDataFormat.UnicodeText);
           break;
         case "miClip2Void":
-          snippet = GetTextFromClipboard();
-          if (String.IsNullOrEmpty(snippet))
+          input = GetTextFromClipboard();
+          if (String.IsNullOrEmpty(input))
             break;
-          ExecuteSnippet(tsTag, snippet);
+          ExecuteSnippet(snippet, input);
           break;
         case "miClip2Screen":
-          snippet = GetTextFromClipboard();
-          if (String.IsNullOrEmpty(snippet))
+          input = GetTextFromClipboard();
+          if (String.IsNullOrEmpty(input))
             break;
-          SetScreenOutput(ExecuteSnippet(tsTag, snippet), false);
+          SetScreenOutput(ExecuteSnippet(snippet, input), false);
           break;
         case "miClip2Clip":
-          snippet = GetTextFromClipboard();
-          if (String.IsNullOrEmpty(snippet))
+          input = GetTextFromClipboard();
+          if (String.IsNullOrEmpty(input))
             break;
-          Clipboard.SetText(ExecuteSnippet(tsTag, snippet), TextDataFormat.UnicodeText);
+          Clipboard.SetText(ExecuteSnippet(snippet, input), TextDataFormat.UnicodeText);
           break;
         default:
           break;
       }
-      if (!String.IsNullOrEmpty(snippet))
-        AddToRecent(snippet);
+      if (!String.IsNullOrEmpty(input))
+        AddToRecent(input);
     }
 
     void tvMain_AfterSelect(object sender, TreeViewEventArgs e)
@@ -593,8 +593,8 @@ namespace VALSAFEN.Tray
           foreach (XmlNode node in nodes)
           {
             String key = node.Attributes["key"].Value;
-            TreeNode config1 = new TreeNode(key, new TreeNode[] { new TreeNode(node.Attributes["value"].Value) });
-            tvSnippetConfig.Nodes.Add(config1);
+            TreeNode setting = new TreeNode(key, new TreeNode[] { new TreeNode(node.Attributes["value"].Value) });
+            tvSnippetConfig.Nodes.Add(setting);
           }
 
           if (config.SelectNodes(@"configuration/appSettings/add[starts-with(@key,'meta_')]").Count > 0)
