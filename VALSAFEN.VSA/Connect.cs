@@ -354,22 +354,22 @@ namespace VALSAFEN.VSA
 				{
 					return "No code found in the snippet.";
 				}
-				var CscPath = new FileInfo(Environment.GetFolderPath(Environment.SpecialFolder.System) + @"\..\Microsoft.NET\Framework\v3.5\csc.exe");
-				if (!CscPath.Exists)
+				var cscPath = new FileInfo(Environment.GetFolderPath(Environment.SpecialFolder.System) + @"\..\Microsoft.NET\Framework\v3.5\csc.exe");
+				if (!cscPath.Exists)
 				{
 					return "C# compiler not found.";
 				}
-				var TempDirectory = MyValsafenPath.FullName;
-				var tempbase = TempDirectory + "\\temp";
+				var tempDirectory = MyValsafenPath.FullName;
+				var tempbase = tempDirectory + "\\temp";
 				var tempexe = tempbase + ".valsafen.exe";
 				var tempcs = tempbase + ".temp.cs";
 				File.WriteAllText(tempcs, code);
-				Environment.CurrentDirectory = TempDirectory;
+				Environment.CurrentDirectory = tempDirectory;
 				if (File.Exists(tempexe))
 				{
 					File.Delete(tempexe);
 				}
-				var msgs = ExecuteProcess(CscPath.FullName, (" /target:exe /out:temp.valsafen.exe *.cs").Trim());
+				var msgs = ExecuteProcess(cscPath.FullName, (" /target:exe /out:temp.valsafen.exe *.cs").Trim());
 				if (File.Exists(tempcs))
 				{
 					File.Delete(tempcs);
@@ -395,22 +395,22 @@ namespace VALSAFEN.VSA
 				{
 					return "No code found in the snippet.";
 				}
-				var fi = new FileInfo(Environment.GetFolderPath(Environment.SpecialFolder.System) + @"\..\Microsoft.NET\Framework\v3.5\vbc.exe");
-				if (!fi.Exists)
+				var vbcPath = new FileInfo(Environment.GetFolderPath(Environment.SpecialFolder.System) + @"\..\Microsoft.NET\Framework\v3.5\vbc.exe");
+				if (!vbcPath.Exists)
 				{
 					return "VB.NET compiler not found.";
 				}
-				var TempDirectory = MyValsafenPath.FullName;
-				var tempbase = TempDirectory + "\\temp";
+				var tempDirectory = MyValsafenPath.FullName;
+				var tempbase = tempDirectory + "\\temp";
 				var tempexe = tempbase + ".valsafen.exe";
 				var tempvb = tempbase + ".temp.vb";
 				File.WriteAllText(tempvb, code);
-				Environment.CurrentDirectory = TempDirectory;
+				Environment.CurrentDirectory = tempDirectory;
 				if (File.Exists(tempexe))
 				{
 					File.Delete(tempexe);
 				}
-				var msgs = ExecuteProcess(fi.FullName, (" /target:exe /out:temp.valsafen.exe *.vb").Trim());
+				var msgs = ExecuteProcess(vbcPath.FullName, (" /target:exe /out:temp.valsafen.exe *.vb").Trim());
 				if (File.Exists(tempvb))
 				{
 					File.Delete(tempvb);
@@ -443,22 +443,22 @@ namespace VALSAFEN.VSA
 				{
 					return "No code found in the snippet.";
 				}
-				var CscPath = new FileInfo(Environment.GetFolderPath(Environment.SpecialFolder.System) + @"\..\Microsoft.NET\Framework\v3.5\csc.exe");
-				if (!CscPath.Exists)
+				var cscPath = new FileInfo(Environment.GetFolderPath(Environment.SpecialFolder.System) + @"\..\Microsoft.NET\Framework\v3.5\csc.exe");
+				if (!cscPath.Exists)
 				{
 					return "C# compiler not found.";
 				}
-				var TempDirectory = MyValsafenPath.FullName;
-				var tempbase = TempDirectory + "\\temp";
+				var tempDirectory = MyValsafenPath.FullName;
+				var tempbase = tempDirectory + "\\temp";
 				var tempexe = tempbase + ".valsafen.exe";
 				var tempcs = tempbase + ".temp.cs";
 				File.WriteAllText(tempcs, code);
-				Environment.CurrentDirectory = TempDirectory;
+				Environment.CurrentDirectory = tempDirectory;
 				if (File.Exists(tempexe))
 				{
 					File.Delete(tempexe);
 				}
-				var msgs = ExecuteProcess(CscPath.FullName, (" /target:exe /out:temp.valsafen.exe *.cs").Trim());
+				var msgs = ExecuteProcess(cscPath.FullName, (" /target:exe /out:temp.valsafen.exe *.cs").Trim());
 				if (File.Exists(tempcs))
 				{
 					File.Delete(tempcs);
@@ -483,8 +483,8 @@ namespace VALSAFEN.VSA
 				var data = input;
 				foreach (var s in snippets)
 				{
-					var ofn = MyValsafenPath.FullName + "\\" + s;
-					data = ExecuteSnippet(ofn, data);
+					var snippetPath = MyValsafenPath.FullName + "\\" + s;
+					data = ExecuteSnippet(snippetPath, data);
 				}
 				return data;
 			}
