@@ -36,7 +36,7 @@ namespace ROT13 {
                 // index would fall outside 0..25; they pass through unchanged.
                 if (char.IsLetter(c) && c < 128) {
                     char d = char.ToUpperInvariant(c);
-                    int alphabetIndex = (int) d - (int) 'A';
+                    int alphabetIndex = d - 'A';
 
                     // FYI, in (a % b) if a is negative result is nevative.
                     // this is different from mathematical modulos.

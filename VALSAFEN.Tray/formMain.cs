@@ -358,7 +358,7 @@ namespace VALSAFEN.Tray
         Directory.SetCurrentDirectory(fileBase);
         if (File.Exists(fileExe))
           File.Delete(fileExe);
-        String result = ExecuteProcess(fiCsc.FullName, " /target:exe /out:temp.valsafen.exe *.cs".Trim());
+        String result = ExecuteProcess(fiCsc.FullName, "/target:exe /out:temp.valsafen.exe *.cs");
         if (File.Exists(fileTemp))
           File.Delete(fileTemp);
         if (File.Exists(fileExe))
@@ -389,7 +389,7 @@ namespace VALSAFEN.Tray
         Directory.SetCurrentDirectory(fileBase);
         if (File.Exists(fileExe))
           File.Delete(fileExe);
-        String result = ExecuteProcess(fiVbc.FullName, " /target:exe /out:temp.valsafen.exe *.vb".Trim());
+        String result = ExecuteProcess(fiVbc.FullName, "/target:exe /out:temp.valsafen.exe *.vb");
         if (File.Exists(fileTemp))
           File.Delete(fileTemp);
         if (File.Exists(fileExe))
@@ -427,7 +427,7 @@ namespace VALSAFEN.Tray
         Directory.SetCurrentDirectory(fileBase);
         if (File.Exists(fileExe))
           File.Delete(fileExe);
-        String result = ExecuteProcess(fiCsc.FullName, " /target:exe /out:temp.valsafen.exe *.cs".Trim());
+        String result = ExecuteProcess(fiCsc.FullName, "/target:exe /out:temp.valsafen.exe *.cs");
         if (File.Exists(fileTemp))
           File.Delete(fileTemp);
         if (File.Exists(fileExe))

@@ -112,7 +112,7 @@ namespace VALSAFEN.VSA
 
 		private string String2Hex(string text)
 		{
-			var sb = new System.Text.StringBuilder();
+			var sb = new StringBuilder();
 			foreach (var c in text)
 			{
 				sb.Append(((int)c).ToString("x4").ToUpper());
@@ -122,7 +122,7 @@ namespace VALSAFEN.VSA
 
 		private string Hex2String(string text)
 		{
-			var sb = new System.Text.StringBuilder();
+			var sb = new StringBuilder();
 			try
 			{
 				for (int i = 0; i < text.Length; i += 4)
@@ -184,7 +184,7 @@ namespace VALSAFEN.VSA
 			catch (ArgumentException)
 			{
 				string key = GetCommandName("Snippets", category.Name);
-				return (CommandBar)CommandBars[key];
+				return CommandBars[key];
 			}
 		}
 
@@ -369,7 +369,7 @@ namespace VALSAFEN.VSA
 				{
 					File.Delete(tempexe);
 				}
-				var msgs = ExecuteProcess(cscPath.FullName, (" /target:exe /out:temp.valsafen.exe *.cs").Trim());
+				var msgs = ExecuteProcess(cscPath.FullName, "/target:exe /out:temp.valsafen.exe *.cs");
 				if (File.Exists(tempcs))
 				{
 					File.Delete(tempcs);
@@ -410,7 +410,7 @@ namespace VALSAFEN.VSA
 				{
 					File.Delete(tempexe);
 				}
-				var msgs = ExecuteProcess(vbcPath.FullName, (" /target:exe /out:temp.valsafen.exe *.vb").Trim());
+				var msgs = ExecuteProcess(vbcPath.FullName, "/target:exe /out:temp.valsafen.exe *.vb");
 				if (File.Exists(tempvb))
 				{
 					File.Delete(tempvb);
@@ -458,7 +458,7 @@ namespace VALSAFEN.VSA
 				{
 					File.Delete(tempexe);
 				}
-				var msgs = ExecuteProcess(cscPath.FullName, (" /target:exe /out:temp.valsafen.exe *.cs").Trim());
+				var msgs = ExecuteProcess(cscPath.FullName, "/target:exe /out:temp.valsafen.exe *.cs");
 				if (File.Exists(tempcs))
 				{
 					File.Delete(tempcs);
