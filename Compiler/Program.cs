@@ -48,10 +48,10 @@ namespace Compiler
                 }
 
                 string path = GetMyPath();
-                string tempAppDirectory = path + "\\Temporary";
-                var outputFile = tempAppDirectory + ".exe";
-                var formattedOutputFile = tempAppDirectory + ".valsafen";
-                var tempFile = tempAppDirectory + ".xxx";
+                string tempAppPath = path + "\\Temporary";
+                var outputFile = tempAppPath + ".exe";
+                var formattedOutputFile = tempAppPath + ".valsafen";
+                var tempFile = tempAppPath + ".xxx";
 
                 string compiler = ConfigurationManager.AppSettings["Compiler"];
                 string switches = string.Empty;
