@@ -40,7 +40,7 @@ namespace RegexReplace
             set { _replacements = value; }
         }
 
-        private static bool _ignoreCase = new bool();
+        private static bool _ignoreCase;
 
         public static bool IgnoreCase
         {
